@@ -1,0 +1,5 @@
+namespace Pribetor.WW {
+    public static class InGameEvents {
+        public const string ReviveUseAttemptSuccess = "ReviveUseAttemptSuccess";
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+namespace Pribetor.WW {
+    public class TiltUserControl1Axis : MonoBehaviour {
+    }
+}

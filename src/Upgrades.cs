@@ -1,0 +1,8 @@
+namespace Pribetor.WW {
+    public enum Upgrades {
+        Mana,
+        Vertical,
+        Boost,
+        Regen
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Pribetor.UtilityBelt.Event {
+    public class GameEvent {
+        public event Action OnEvent;
+
+        public void Raise() {
+            OnEvent?.Invoke();
+        }
+    }
+}
