@@ -12,6 +12,7 @@ namespace Pribetor.WW
             private void Awake ( )
             {
                   _transform = transform;
+                  EventManager.Instance[InGameEvents.ReviveUseAttemptSuccess].OnEvent += OnPlayerRevive;
             }
 
             private void Update ( )

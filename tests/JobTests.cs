@@ -170,6 +170,19 @@ public class JobTests {
     }
 
     [Fact]
+    public void FollowPlayerSnapsToThePlayerOnRevive() {
+        var player = Add<Player>("Player");
+        player.transform.position = new Vector3(7, 2, 0);
+        Add<TiltController>("Tilt").PlayerTransform = player.transform;
+        var follower = Add<FollowPlayer>("Camera");
+        follower.transform.position = new Vector3(30, 0, 0);
+
+        Run(1);
+        EventManager.Instance[InGameEvents.ReviveUseAttemptSuccess].Raise();
+        Assert.Equal(new Vector3(7, 0, 0), follower.transform.position);
+    }
+
+    [Fact]
     public void ForceGuiPositionPinsAMovedElement() {
         var rect = Add<RectTransform>("Banner");
         Engine.SetField(rect.gameObject.AddComponent<ForceGuiPosition>(), "_position", new Vector2(100, 50));
