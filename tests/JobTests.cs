@@ -5,10 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>
-/// Each test builds a scene of the game's scripts and managers on the engine stand-in and runs
-/// frames of 0.25 s.
-/// </summary>
 public class JobTests {
     public JobTests() {
         Engine.Clear();
