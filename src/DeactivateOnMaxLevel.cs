@@ -39,6 +39,11 @@ namespace Pribetor.WW
                   EventManager.Instance["ResetUpgrades"].OnEvent += ResetButtons;
             }
 
+            private void OnDestroy ( )
+            {
+                  EventManager.Instance["ResetUpgrades"].OnEvent -= ResetButtons;
+            }
+
             private void ResetButtons ( )
             {
                   _button.interactable = true;
