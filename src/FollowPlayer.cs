@@ -1,5 +1,4 @@
 using Pribetor.UtilityBelt.Event;
-using Pribetor.WW;
 
 namespace Pribetor.WW
 {
