@@ -5,8 +5,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests {
-    public JobTests() {
+public class ScriptTests {
+    public ScriptTests() {
         Engine.Clear();
     }
 
